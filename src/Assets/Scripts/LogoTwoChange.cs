@@ -1,0 +1,12 @@
+using System.Collections;
+using UnityEngine;
+
+public class LogoTwoChange : MonoBehaviour {
+	void Start() {
+		StartCoroutine(Example());
+	}
+	IEnumerator Example() {
+		yield return new WaitForSeconds(2);
+		Application.LoadLevel ("InitialMenu");
+	}
+}
