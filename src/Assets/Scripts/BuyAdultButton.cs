@@ -32,7 +32,7 @@ public class BuyAdultButton : MonoBehaviour {
 						if(controller.GameMode == 1){ //PlayerOne x VirtualOpponent
 							string path = "C:/log.txt";
 							StreamWriter wfile = new StreamWriter(path,true);
-							wfile.WriteLine("'" + controller.playerOne.name + "';" + controller.round + ";'" + System.DateTime.Now.ToString("HH:mm:ss") + "';'T';2;" 
+							wfile.WriteLine("'" + controller.playerOne.name + "';" + controller.round + ";'" + System.DateTime.Now.ToString("HH:mm:ss") + "';'T';4;" 
 								+ controller.playerOne.ReturnObjects(1) + ";" 
 								+ controller.playerOne.ReturnObjects(2) + ";"
 								+ controller.playerOne.ReturnObjects(3) + ";"
@@ -46,7 +46,7 @@ public class BuyAdultButton : MonoBehaviour {
 						if(controller.GameMode == 1){ //PlayerOne x VirtualOpponent
 							string path = "C:/log.txt";
 							StreamWriter wfile = new StreamWriter(path,true);
-							wfile.WriteLine("'" + controller.playerOne.name + "';" + controller.round + ";'" + System.DateTime.Now.ToString("HH:mm:ss") + "';'Y';2;" 
+							wfile.WriteLine("'" + controller.playerOne.name + "';" + controller.round + ";'" + System.DateTime.Now.ToString("HH:mm:ss") + "';'Y';4;" 
 								+ controller.playerOne.ReturnObjects(1) + ";" 
 								+ controller.playerOne.ReturnObjects(2) + ";"
 								+ controller.playerOne.ReturnObjects(3) + ";"

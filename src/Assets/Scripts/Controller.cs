@@ -108,6 +108,7 @@ public class Controller : MonoBehaviour {
 					//log
 					virtualOpponent.Round = round;
 					virtualOpponent.AddRoundPlayerStats(thisPlayer.Inventory);
+					virtualOpponent.ListPlayerStats();
 					
 					thisPlayer.DestroyObjects();
 					turn = 0;

@@ -49,6 +49,7 @@ public class EndTurnButton : MonoBehaviour {
 							sw.Close ();
 						}
 
+						controller.thisPlayer.ListInventory();
 						controller.NextTurn ();
 						diceButton.IsPressed = false;
 					}
