@@ -7,20 +7,37 @@ public class OpponentTests : Play {
 	[Fact]
 	public void DinoPlaysItsTurnAndHandsItBack() {
 		StartGame("Ana");
-		Roll(1);
+		Roll(4);
+		Game.Click(BabyX, BuyY);
 		Game.Click(EggX, BuyY);
 		EndTurn();
 		Assert.Equal("Dino", Shown("PlayerName"));
+		PlayerStats round = Controller.virtualOpponent.playerStats[0];
+		Assert.Equal(new[] { 1, 1, 1 }, new[] { round.eggs, round.babies, round.purchasedBabies });
+		Assert.Equal(round.playerPoints, round.playerTotalPoints);
 		Assert.False(GameObject.Find("DiceButton").GetComponent<DiceButton>().IsEnabled);
 		Game.Wait(30);
 		Assert.Equal("Ana", Shown("PlayerName"));
 		Assert.True(GameObject.Find("DiceButton").GetComponent<DiceButton>().IsEnabled);
-		Assert.Single(Host.Objects, go => go.name == "ovo(Clone)");
+		Assert.Single(Host.Objects, go => go.name == "bebe(Clone)");
 		string[] dino = Log().SkipWhile(l => !l.StartsWith("'VIRTUAL'")).ToArray();
 		Assert.StartsWith("'VIRTUAL';1;", dino[0]);
 		Assert.Contains("'S';", dino[0]);
 		Assert.Contains("'F';0;", dino.Last());
 		Assert.True(Controller.virtualOpponent.ReturnObjects(5) > 0);
+	}
+
+	[Fact]
+	public void DinoWinsByEndingItsTurnWithAnAdult() {
+		StartGame("Ana");
+		Roll(0);
+		EndTurn();
+		Controller.virtualOpponent.Inventory[8].dino = 4;
+		for (int i = 0; i < 30 && Host.Scene == "GameTurn"; i++) {
+			Game.Wait(1);
+		}
+		Assert.Equal("Dino venceu a partida!", Object.FindObjectOfType<UnityEngine.UI.Text>().text);
+		Assert.Contains(Log(), l => l.StartsWith("'VIRTUAL';1;") && l.Contains("'V';0;"));
 	}
 
 	[Fact]

@@ -40,7 +40,7 @@ namespace UnityEngine {
 	public static class Time {
 		public static float deltaTime { get; internal set; }
 
-		public static float time { get; internal set; }
+		internal static float time;
 	}
 
 	public static class Debug {

@@ -83,7 +83,7 @@ namespace UnityEngine {
 			Host.scene.Add(this);
 		}
 
-		public Component AddComponent(Type type) {
+		internal Component AddComponent(Type type) {
 			Component c = (Component)Activator.CreateInstance(type);
 			c.go = this;
 			Add(c);
