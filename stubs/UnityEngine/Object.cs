@@ -34,8 +34,7 @@ namespace UnityEngine {
 		}
 
 		public static void DontDestroyOnLoad(Object target) {
-			GameObject go = target as GameObject ?? ((Component)target).gameObject;
-			go.kept = true;
+			((Component)target).gameObject.kept = true;
 		}
 
 		public static T FindObjectOfType<T>() where T : Object {
