@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Reflection;
 using System.Text;
 using UnityEngine;
@@ -12,7 +11,6 @@ public static class Game {
 	static readonly string[] dinos = { "ovo", "ovoselecionado", "bebe", "bebeselecionado", "jovem", "jovemselecionado", "adulto" };
 
 	public static void Start() {
-		Directory.CreateDirectory("C:");
 		Host.Builder = Build;
 		Host.Start("SplashScreen");
 	}

@@ -289,7 +289,7 @@ public class VirtualOpponent: Player
 
                 if (gameStats.GameMode == 1)
                 {
-                    string path = @"C:/log.txt";
+                    string path = Application.persistentDataPath + "/log.txt";
 
                     StreamWriter file = new StreamWriter(path, true);
 
@@ -311,7 +311,7 @@ public class VirtualOpponent: Player
 
                 if (gameStats.GameMode == 1)
                 {
-                    string path = @"C:/log.txt";
+                    string path = Application.persistentDataPath + "/log.txt";
 
                     StreamWriter file = new StreamWriter(path, true);
 
@@ -333,7 +333,7 @@ public class VirtualOpponent: Player
 
                 if (gameStats.GameMode == 1)
                 {
-                    string path = @"C:/log.txt";
+                    string path = Application.persistentDataPath + "/log.txt";
 
                     StreamWriter file = new StreamWriter(path, true);
 
@@ -411,7 +411,7 @@ public class VirtualOpponent: Player
 
                     if (gameStats.GameMode == 1)
                     {
-                        string path = @"C:/log.txt";
+                        string path = Application.persistentDataPath + "/log.txt";
 
                         StreamWriter file = new StreamWriter(path, true);
 
@@ -555,7 +555,7 @@ public class VirtualOpponent: Player
 
                     if (gameStats.GameMode == 1)
                     {
-                        string path = @"C:/log.txt";
+                        string path = Application.persistentDataPath + "/log.txt";
 
                         StreamWriter file = new StreamWriter(path, true);
 

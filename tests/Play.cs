@@ -30,7 +30,7 @@ public class Play : IDisposable {
 
 	protected static void StartGame(params string[] names) {
 		Game.Start();
-		File.Delete("C:/log.txt");
+		File.Delete(Application.persistentDataPath + "/log.txt");
 		Game.Wait(4);
 		Game.Click(700, 450);
 		Game.Click(names.Length % 2 == 1 ? 300 : 700, names.Length <= 2 ? 250 : 550);
@@ -63,6 +63,6 @@ public class Play : IDisposable {
 	}
 
 	protected static string[] Log() {
-		return File.ReadAllLines("C:/log.txt");
+		return File.ReadAllLines(Application.persistentDataPath + "/log.txt");
 	}
 }

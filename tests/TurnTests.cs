@@ -5,7 +5,7 @@ using Xunit;
 public class TurnTests : Play {
 	[Fact]
 	public void DiceRollsOnceATurnAndShowsTheResult() {
-		StartGame("Ana", "Bia");
+		StartGame("Ana");
 		Game.Click(DiceX, 100);
 		int result = int.Parse(Shown("DiceResult"));
 		Assert.InRange(result, 1, 6);
@@ -43,6 +43,20 @@ public class TurnTests : Play {
 		ClickDino(ana, 0);
 		Assert.Equal("ovo(Clone)", ana.Inventory[0].dinoObject.name);
 		Assert.Equal(0, ana.Selection);
+	}
+
+	[Fact]
+	public void LeavingTwoOverlappedDinosOneByOneKeepsThePointerWorking() {
+		StartGame("Ana", "Bia");
+		Player ana = Controller.thisPlayer;
+		Give(ana, 1, 1);
+		Vector2 first = Game.Spot(ana.Inventory[0].dinoObject), second = Game.Spot(ana.Inventory[1].dinoObject);
+		float[] xs = { first.x, (first.x + second.x) / 2, first.x, 0 }, ys = { first.y, (first.y + second.y) / 2, first.y, 0 };
+		for (int i = 0; i < xs.Length; i++) {
+			Host.Mouse(xs[i], ys[i], false);
+			Game.Wait(Game.Step);
+		}
+		Assert.DoesNotContain("NullReferenceException", output.ToString());
 	}
 
 	[Theory]

@@ -32,6 +32,10 @@ namespace UnityEngine {
 	public static class Application {
 		public static RuntimePlatform platform = RuntimePlatform.LinuxPlayer;
 
+		public static string persistentDataPath {
+			get { return Environment.CurrentDirectory; }
+		}
+
 		public static void LoadLevel(string name) {
 			Host.next = name;
 		}

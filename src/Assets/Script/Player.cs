@@ -169,7 +169,7 @@ public class Player : MonoBehaviour {
 						{
 						    if(gameStats.GameMode == 1)
 							    {
-							    using (System.IO.StreamWriter file = new System.IO.StreamWriter("C:/log.txt", true))
+							    using (System.IO.StreamWriter file = new System.IO.StreamWriter(Application.persistentDataPath + "/log.txt", true))
                                 {
                                     file.WriteLine("'" + controller.playerOne.name + "'" + ";" +
                                                     controller.round + ";"+
@@ -188,7 +188,7 @@ public class Player : MonoBehaviour {
 						{
 							if(gameStats.GameMode == 1)
 							    {
-							    using (System.IO.StreamWriter file = new System.IO.StreamWriter("C:/log.txt", true))
+							    using (System.IO.StreamWriter file = new System.IO.StreamWriter(Application.persistentDataPath + "/log.txt", true))
                                 {
                                     file.WriteLine("'VIRTUAL'" + ";" +
                                                     (controller.round-1) + ";" +
@@ -208,7 +208,7 @@ public class Player : MonoBehaviour {
 						{
 						    if(gameStats.GameMode == 1)
 							    {
-							    using (System.IO.StreamWriter file = new System.IO.StreamWriter("C:/log.txt", true))
+							    using (System.IO.StreamWriter file = new System.IO.StreamWriter(Application.persistentDataPath + "/log.txt", true))
                                 {
                                     file.WriteLine("'" + controller.playerOne.name + "'" + ";" +
                                                     controller.round + ";"+
@@ -227,7 +227,7 @@ public class Player : MonoBehaviour {
 						{
 							if(gameStats.GameMode == 1)
 							    {
-							    using (System.IO.StreamWriter file = new System.IO.StreamWriter("C:/log.txt", true))
+							    using (System.IO.StreamWriter file = new System.IO.StreamWriter(Application.persistentDataPath + "/log.txt", true))
                                 {
                                     file.WriteLine(
                                                     "'VIRTUAL'" + ";" +
@@ -263,7 +263,7 @@ public class Player : MonoBehaviour {
 						{
 						    if(gameStats.GameMode == 1)
 							    {
-							    using (System.IO.StreamWriter file = new System.IO.StreamWriter("C:/log.txt", true))
+							    using (System.IO.StreamWriter file = new System.IO.StreamWriter(Application.persistentDataPath + "/log.txt", true))
                                 {
                                     file.WriteLine("'" + controller.playerOne.name + "'" + ";" +
                                                     controller.round + ";"+
@@ -282,7 +282,7 @@ public class Player : MonoBehaviour {
 						{
 							if(gameStats.GameMode == 1)
 							    {
-							    using (System.IO.StreamWriter file = new System.IO.StreamWriter("C:/log.txt", true))
+							    using (System.IO.StreamWriter file = new System.IO.StreamWriter(Application.persistentDataPath + "/log.txt", true))
                                 {
                                     file.WriteLine("'VIRTUAL'" + ";" +
                                                     (controller.round-1) + ";" +
@@ -302,7 +302,7 @@ public class Player : MonoBehaviour {
 						{
 						    if(gameStats.GameMode == 1)
 							    {
-							    using (System.IO.StreamWriter file = new System.IO.StreamWriter("C:/log.txt", true))
+							    using (System.IO.StreamWriter file = new System.IO.StreamWriter(Application.persistentDataPath + "/log.txt", true))
                                 {
                                     file.WriteLine("'" + controller.playerOne.name + "'" + ";" +
                                                     controller.round + ";"+
@@ -321,7 +321,7 @@ public class Player : MonoBehaviour {
 						{
 							if(gameStats.GameMode == 1)
 							    {
-							    using (System.IO.StreamWriter file = new System.IO.StreamWriter("C:/log.txt", true))
+							    using (System.IO.StreamWriter file = new System.IO.StreamWriter(Application.persistentDataPath + "/log.txt", true))
                                 {
                                     file.WriteLine("'VIRTUAL'" + ";" +
                                                     (controller.round-1) + ";" +
@@ -541,7 +541,7 @@ public class Player : MonoBehaviour {
 						{
 						    if(gameStats.GameMode == 1)
 							    {
-							    using (System.IO.StreamWriter file = new System.IO.StreamWriter("C:/log.txt", true))
+							    using (System.IO.StreamWriter file = new System.IO.StreamWriter(Application.persistentDataPath + "/log.txt", true))
                                 {
                                     file.WriteLine("'" + controller.playerOne.name + "'" + ";" +
                                                     controller.round + ";"+
@@ -560,7 +560,7 @@ public class Player : MonoBehaviour {
                         {
 							if(gameStats.GameMode == 1)
 							    {
-							    using (System.IO.StreamWriter file = new System.IO.StreamWriter("C:/log.txt", true))
+							    using (System.IO.StreamWriter file = new System.IO.StreamWriter(Application.persistentDataPath + "/log.txt", true))
                                 {
                                     file.WriteLine("'VIRTUAL'" + ";" +
                                                     (controller.round-1) + ";" +

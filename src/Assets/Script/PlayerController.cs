@@ -30,7 +30,7 @@ public class PlayerController : MonoBehaviour {
 	
 	void OnTriggerExit2D(Collider2D collisor)
 	{
-		if(selectedObject.Equals(collisor.gameObject))
+		if(selectedObject == collisor.gameObject)
 		{
 			selectedObject = null;
 		}

@@ -30,7 +30,7 @@ public class BuyAdultButton : MonoBehaviour {
 
 						//log
 						if(controller.GameMode == 1){ //PlayerOne x VirtualOpponent
-							string path = "C:/log.txt";
+							string path = Application.persistentDataPath + "/log.txt";
 							StreamWriter wfile = new StreamWriter(path,true);
 							wfile.WriteLine("'" + controller.playerOne.name + "';" + controller.round + ";'" + System.DateTime.Now.ToString("HH:mm:ss") + "';'T';4;" 
 								+ controller.playerOne.ReturnObjects(1) + ";" 
@@ -44,7 +44,7 @@ public class BuyAdultButton : MonoBehaviour {
 					else{
 						//log
 						if(controller.GameMode == 1){ //PlayerOne x VirtualOpponent
-							string path = "C:/log.txt";
+							string path = Application.persistentDataPath + "/log.txt";
 							StreamWriter wfile = new StreamWriter(path,true);
 							wfile.WriteLine("'" + controller.playerOne.name + "';" + controller.round + ";'" + System.DateTime.Now.ToString("HH:mm:ss") + "';'Y';4;" 
 								+ controller.playerOne.ReturnObjects(1) + ";" 

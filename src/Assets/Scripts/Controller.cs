@@ -229,7 +229,7 @@ public class Controller : MonoBehaviour {
 
 		//log
 		if(gameStats.GameMode == 1){
-			string path = "C:/log.txt";
+			string path = Application.persistentDataPath + "/log.txt";
 			StreamWriter wfile = new StreamWriter(path,true);
 			wfile.WriteLine("");
 			wfile.Close();

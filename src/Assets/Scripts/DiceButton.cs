@@ -36,7 +36,7 @@ public class DiceButton : MonoBehaviour {
 							controller.virtualOpponent.PlayerTotalPoints += controller.virtualOpponent.PlayerPoints;
 
 							//log
-							string path = "C:/log.txt";
+							string path = Application.persistentDataPath + "/log.txt";
 							StreamWriter wfile = new StreamWriter(path,true);
 							
 							wfile.WriteLine("'" + controller.playerOne.name + "';" + controller.round + ";'" + System.DateTime.Now.ToString("HH:mm:ss") + "';'S';" + diceResult.GetDiceResult() + ";"

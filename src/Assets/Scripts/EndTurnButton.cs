@@ -34,7 +34,7 @@ public class EndTurnButton : MonoBehaviour {
 					gameObject = GameObject.Find("DiceResult");
 					diceResult = gameObject.GetComponent(typeof(DiceResult)) as DiceResult;
 
-					string path = "C:/log.txt";
+					string path = Application.persistentDataPath + "/log.txt";
 					StreamWriter sw = new StreamWriter(path, true);
 
 					gameObject = GameObject.Find("Controller");
