@@ -13,7 +13,7 @@ public class ThreePlayerButton : MonoBehaviour {
 		GUI.skin = skinThreePlayerButton;
 		if (GUI.Button (new Rect(Screen.width/2 - Screen.width/threePlayerButtonWidth * 350f , Screen.height/2 + Screen.width/threePlayerButtonWidth * 100f,Screen.width/threePlayerButtonWidth *260 , Screen.height/threePlayerButtonHeight *155), threePlayerButton)) {
 			Application.LoadLevel("ChoiceCharacter");
-			gameStats = (GameStats) GameObject.FindGameObjectWithTag("GameStats").GetComponent<GameStats>();
+			gameStats = GameObject.FindGameObjectWithTag("GameStats").GetComponent<GameStats>();
 			gameStats.GameMode = 3;
 		}
 	}

@@ -13,7 +13,7 @@ public class TwoPlayerButton : MonoBehaviour {
 		GUI.skin = skinTwoPlayerButton;
 		if (GUI.Button (new Rect(Screen.width/2 + Screen.width/twoPlayerButtonWidth * 100f , Screen.height/2 - Screen.width/twoPlayerButtonWidth * 200f,Screen.width/twoPlayerButtonWidth *260 , Screen.height/twoPlayerButtonHeight *155), twoPlayerButton)) {
 			Application.LoadLevel("ChoiceCharacter");
-			gameStats = (GameStats) GameObject.FindGameObjectWithTag("GameStats").GetComponent<GameStats>();
+			gameStats = GameObject.FindGameObjectWithTag("GameStats").GetComponent<GameStats>();
 			gameStats.GameMode = 2;
 		}
 	}
