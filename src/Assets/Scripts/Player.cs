@@ -199,7 +199,7 @@ public class Player : MonoBehaviour {
                                                     controller.virtualOpponent.babies + ";" +
                                                     controller.virtualOpponent.youngs + ";" +
                                                     controller.virtualOpponent.adults + ";" +
-                                                    controller.virtualOpponent.opponentTotalPoitns + ";");
+                                                    controller.virtualOpponent.opponentTotalPoints + ";");
                                 }
 							    }
 						}
@@ -239,7 +239,7 @@ public class Player : MonoBehaviour {
                                                     controller.virtualOpponent.babies + ";" +
                                                     controller.virtualOpponent.youngs + ";" +
                                                     controller.virtualOpponent.adults + ";" +
-                                                    controller.virtualOpponent.opponentTotalPoitns + ";");
+                                                    controller.virtualOpponent.opponentTotalPoints + ";");
                                 }
                                 }
 						}
@@ -293,7 +293,7 @@ public class Player : MonoBehaviour {
                                                     controller.virtualOpponent.babies + ";" +
                                                     controller.virtualOpponent.youngs + ";" +
                                                     controller.virtualOpponent.adults + ";" +
-                                                    controller.virtualOpponent.opponentTotalPoitns + ";");
+                                                    controller.virtualOpponent.opponentTotalPoints + ";");
                                 }
 							    }
 						}
@@ -332,7 +332,7 @@ public class Player : MonoBehaviour {
                                                     controller.virtualOpponent.babies + ";" +
                                                     controller.virtualOpponent.youngs + ";" +
                                                     controller.virtualOpponent.adults + ";" +
-                                                    controller.virtualOpponent.opponentTotalPoitns + ";");
+                                                    controller.virtualOpponent.opponentTotalPoints + ";");
                                 }
                                 }
 						}
@@ -571,7 +571,7 @@ public class Player : MonoBehaviour {
                                                     controller.virtualOpponent.babies + ";" +
                                                     controller.virtualOpponent.youngs + ";" +
                                                     controller.virtualOpponent.adults + ";" +
-                                                    controller.virtualOpponent.opponentTotalPoitns + ";");
+                                                    controller.virtualOpponent.opponentTotalPoints + ";");
                                 }
 							    }
                         }

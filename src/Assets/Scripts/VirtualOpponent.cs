@@ -19,7 +19,7 @@ public class VirtualOpponent: Player
     public int playerPoints;
     public int opponentPoints;
     public int playerTotalPoints;
-    public int opponentTotalPoitns;
+    public int opponentTotalPoints;
     public int purchasedBabies;
     public int changedBabies;
     public int changedYoungs;
@@ -46,7 +46,7 @@ public class VirtualOpponent: Player
     public VirtualOpponent()
     {
         playerTotalPoints = 0;
-        opponentTotalPoitns = 0;
+        opponentTotalPoints = 0;
         eggs = 0;
         babies = 0;
         youngs = 0;
@@ -293,7 +293,7 @@ public class VirtualOpponent: Player
 
                     StreamWriter file = new StreamWriter(path, true);
 
-                    file.WriteLine("'VIRTUAL';" + (controller.round - 1) + ";'" + System.DateTime.Now.ToString("HH:mm:ss") + "';'" + "T" + "';" + 2 + ";" + eggs + ";" + babies + ";" + youngs + ";" + adults + ";" + opponentTotalPoitns + ";");
+                    file.WriteLine("'VIRTUAL';" + (controller.round - 1) + ";'" + System.DateTime.Now.ToString("HH:mm:ss") + "';'" + "T" + "';" + 2 + ";" + eggs + ";" + babies + ";" + youngs + ";" + adults + ";" + opponentTotalPoints + ";");
 
                     file.Close();
                 }
@@ -315,7 +315,7 @@ public class VirtualOpponent: Player
 
                     StreamWriter file = new StreamWriter(path, true);
 
-                    file.WriteLine("'VIRTUAL';" + (controller.round - 1) + ";'" + System.DateTime.Now.ToString("HH:mm:ss") + "';'" + "T" + "';" + 3 + ";" + eggs + ";" + babies + ";" + youngs + ";" + adults + ";" + opponentTotalPoitns + ";");
+                    file.WriteLine("'VIRTUAL';" + (controller.round - 1) + ";'" + System.DateTime.Now.ToString("HH:mm:ss") + "';'" + "T" + "';" + 3 + ";" + eggs + ";" + babies + ";" + youngs + ";" + adults + ";" + opponentTotalPoints + ";");
 
                     file.Close();
                 }
@@ -337,7 +337,7 @@ public class VirtualOpponent: Player
 
                     StreamWriter file = new StreamWriter(path, true);
 
-                    file.WriteLine("'VIRTUAL';" + (controller.round - 1) + ";'" + System.DateTime.Now.ToString("HH:mm:ss") + "';'" + "T" + "';" + 4 + ";" + eggs + ";" + babies + ";" + youngs + ";" + adults + ";" + opponentTotalPoitns + ";");
+                    file.WriteLine("'VIRTUAL';" + (controller.round - 1) + ";'" + System.DateTime.Now.ToString("HH:mm:ss") + "';'" + "T" + "';" + 4 + ";" + eggs + ";" + babies + ";" + youngs + ";" + adults + ";" + opponentTotalPoints + ";");
 
                     file.Close();
                 }
@@ -415,12 +415,12 @@ public class VirtualOpponent: Player
 
                         StreamWriter file = new StreamWriter(path, true);
 
-                        file.WriteLine("'VIRTUAL';" + (controller.round - 1) + ";'" + System.DateTime.Now.ToString("HH:mm:ss") + "';'" + "S" + "';" + diceResult.GetDiceResult() + ";" + eggs + ";" + babies + ";" + youngs + ";" + adults + ";" + opponentTotalPoitns + ";");
+                        file.WriteLine("'VIRTUAL';" + (controller.round - 1) + ";'" + System.DateTime.Now.ToString("HH:mm:ss") + "';'" + "S" + "';" + diceResult.GetDiceResult() + ";" + eggs + ";" + babies + ";" + youngs + ";" + adults + ";" + opponentTotalPoints + ";");
 
                         file.Close();
                     }
 
-                    opponentTotalPoitns = opponentTotalPoitns + opponentPoints;
+                    opponentTotalPoints = opponentTotalPoints + opponentPoints;
 
                     boughtBaby = false;
                     state = 1;
@@ -559,7 +559,7 @@ public class VirtualOpponent: Player
 
                         StreamWriter file = new StreamWriter(path, true);
 
-                        file.WriteLine("'VIRTUAL';" + (controller.round - 1) + ";'" + System.DateTime.Now.ToString("HH:mm:ss") + "';'" + "F" + "';" + 0 + ";" + eggs + ";" + babies + ";" + youngs + ";" + adults + ";" + opponentTotalPoitns + ";");
+                        file.WriteLine("'VIRTUAL';" + (controller.round - 1) + ";'" + System.DateTime.Now.ToString("HH:mm:ss") + "';'" + "F" + "';" + 0 + ";" + eggs + ";" + babies + ";" + youngs + ";" + adults + ";" + opponentTotalPoints + ";");
 
                         file.Close();
                     }
