@@ -4,10 +4,10 @@ using System.Collections;
 public class CreditsSobreChange : MonoBehaviour {
 
 	void Start(){
-		StartCoroutine(Example());
+		StartCoroutine(ChangeScene());
 	}
 	
-	IEnumerator Example() {
+	IEnumerator ChangeScene() {
 		yield return new WaitForSeconds(5);
 		Application.LoadLevel("InitialMenu");
 	}	

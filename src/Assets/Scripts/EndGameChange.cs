@@ -23,10 +23,10 @@ public class EndGameChange : MonoBehaviour {
 			messageText.text = name + " venceu a partida!";
 		}		
 		
-		StartCoroutine(Example());
+		StartCoroutine(ChangeScene());
 	}
 	
-	IEnumerator Example() {
+	IEnumerator ChangeScene() {
 		yield return new WaitForSeconds(5);
 		Application.LoadLevel("InitialMenu");
 	}	

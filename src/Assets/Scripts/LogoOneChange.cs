@@ -2,9 +2,9 @@ using System.Collections;
 using UnityEngine;
 public class LogoOneChange : MonoBehaviour {
 	void Start() {
-		StartCoroutine(Example());
+		StartCoroutine(ChangeScene());
 	}
-	IEnumerator Example() {
+	IEnumerator ChangeScene() {
 		yield return new WaitForSeconds(2);
 		Application.LoadLevel ("SplashScreenPibid");
 	}

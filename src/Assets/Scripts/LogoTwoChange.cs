@@ -3,9 +3,9 @@ using UnityEngine;
 
 public class LogoTwoChange : MonoBehaviour {
 	void Start() {
-		StartCoroutine(Example());
+		StartCoroutine(ChangeScene());
 	}
-	IEnumerator Example() {
+	IEnumerator ChangeScene() {
 		yield return new WaitForSeconds(2);
 		Application.LoadLevel ("InitialMenu");
 	}
